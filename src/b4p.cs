@@ -79,11 +79,11 @@ namespace Dbasic {
 					tdRunning = System.Threading.Thread.CurrentThread;
 					b4pdir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 					cPPC = "true";
-					// GetDirectoryName on the assembly CodeBase leaves a "file:\" prefix. Removing
-					// its six characters gives a plain directory path, which the sound file paths
-					// build on.
-					if (b4pdir.StartsWith("file:\\")) {
-						b4pdir = b4pdir.Remove(0, 6);
+					// GetDirectoryName on the assembly CodeBase leaves a "file:\" prefix, or "file:"
+					// under Mono. Removing it gives a plain directory path, which the sound file
+					// paths build on.
+					if (b4pdir.StartsWith("file:")) {
+						b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
 						// cPPC stays "true" on Windows CE and turns "false" on other platforms.
 						if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE) {
 							cPPC = "false";
