@@ -87,7 +87,7 @@ public sealed class Game : IDisposable {
 
 	private void Raise(string name, string method) {
 		Run(() => {
-			object target = B4p.htControls["__main_" + name];
+			object target = Get<object>(name);
 			target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { EventArgs.Empty });
 		});
 	}
