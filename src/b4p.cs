@@ -60,7 +60,7 @@ namespace Dbasic {
 		private CEnhancedImageButton __main_imgg4;
 		private CEnhancedImage __main_imgend;
 		private FormLib.FormLib __main_flb;
-		private object var__main_g_live;
+		private string[] var__main_g_live;
 		/// <summary>
 		/// Numbers are parsed and formatted with this fixed culture, so "." stays the decimal
 		/// separator on any device.
@@ -304,12 +304,12 @@ namespace Dbasic {
 				var__main_index = (int)(var__main_g_n == "" ? 0 : double.Parse(var__main_g_n, cul));
 				// A null slot counts as stage 0. The stored value rises by one before the frame is
 				// read, so this call draws frames 1 to 4 and spawning draws frame 0.
-				var__main_s = ((string[])var__main_g_live)[var__main_index];
-				((string[])var__main_g_live)[var__main_index] = ((var__main_s == null ? 0 : double.Parse(var__main_s == "" ? "0" : var__main_s, cul)) + 1).ToString(cul);
+				var__main_s = var__main_g_live[var__main_index];
+				var__main_g_live[var__main_index] = ((var__main_s == null ? 0 : double.Parse(var__main_s == "" ? "0" : var__main_s, cul)) + 1).ToString(cul);
 				__main_bool = false;
 				// Slot index 0 maps to button imgg1, and so on up to index 9 for imgg10.
 				var__main_new_p = (var__main_index + 1d).ToString(cul);
-				var__main_s = ((string[])var__main_g_live)[var__main_index];
+				var__main_s = var__main_g_live[var__main_index];
 				// The frame index equals the new stage. Every image list holds five frames (0 to
 				// 4), so the stage must never pass 4 before the game ends.
 				var__main_frame = (int)(var__main_s == null ? 0 : double.Parse(var__main_s == "" ? "0" : var__main_s, cul));
@@ -363,7 +363,7 @@ namespace Dbasic {
 					}
 					var__main_new_p = "0";
 				} // loop end
-				var__main_s = ((string[])var__main_g_live)[var__main_index];
+				var__main_s = var__main_g_live[var__main_index];
 				// Reaching stage 4 means the monster was not shot in time. With timer2 at 300 ms
 				// that is four ticks, about 1.2 s after it appears.
 				if (LCompareEqual(var__main_s == null ? "" : var__main_s, "4")) {
@@ -462,7 +462,7 @@ namespace Dbasic {
 		string __main_g_kill(string var__main_g_num) {
 			try {
 				this.Other.Sound(System.IO.Path.Combine(b4pdir, "gunshot_3.wav"));
-				((string[])var__main_g_live)[(int)(var__main_g_num == "" ? 0 : double.Parse(var__main_g_num, cul))] = "5";
+				var__main_g_live[(int)(var__main_g_num == "" ? 0 : double.Parse(var__main_g_num, cul))] = "5";
 				// The slot was just set to "5", which timer2_tick skips. The kill count then
 				// rises, and win_chk compares it with the quota.
 				var__main_g_kill_su = ((var__main_g_kill_su == "" ? 0 : double.Parse(var__main_g_kill_su, cul)) + 1).ToString(cul);
@@ -567,7 +567,7 @@ namespace Dbasic {
 				// Random.Next excludes its upper bound, so Left falls in 2..189 and Top in 2..219.
 				var__main_x = rnd.Next(2, 190).ToString(cul);
 				var__main_y = rnd.Next(2, 220).ToString(cul);
-				((string[])var__main_g_live)[(int)((var__main_g_su == "" ? 0 : double.Parse(var__main_g_su, cul)) - 1)] = "0";
+				var__main_g_live[(int)((var__main_g_su == "" ? 0 : double.Parse(var__main_g_su, cul)) - 1)] = "0";
 				__main_bool = false;
 				var__main_new_p = var__main_g_su;
 				while (true) {
@@ -679,7 +679,7 @@ namespace Dbasic {
 				// stale values, and those are ignored until new_ghost resets them.
 				while (var__main_counter <= var__main_last) {
 					// i counts from 1, so the array slot is i - 1.
-					var__main_s = ((string[])var__main_g_live)[(int)((var__main_i == "" ? 0 : double.Parse(var__main_i, cul)) - 1)];
+					var__main_s = var__main_g_live[(int)((var__main_i == "" ? 0 : double.Parse(var__main_i, cul)) - 1)];
 					// "5" marks a slot as shot, and shot monsters no longer grow. A null slot
 					// compares as "" and so is still advanced.
 					if (!LCompareEqual(var__main_s == null ? "" : var__main_s, "5")) {
