@@ -209,7 +209,7 @@ namespace Dbasic {
 			foreach (System.Collections.DictionaryEntry entry in htControls) {
 				object control = entry.Value;
 				// The main form is not closed here; its own close ends Application.Run.
-				if (control is CEnhancedForm && control != (object)mainForm) {
+				if (control is CEnhancedForm && control != mainForm) {
 					((CEnhancedForm)control).Close();
 				}
 				else if (control is System.Windows.Forms.Timer) {
